@@ -1,0 +1,44 @@
+using System;
+using System.Runtime.CompilerServices;
+using System.Web;
+using System.Web.Security;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+using System.Web.UI.WebControls.WebParts;
+using System.Web.UI.HtmlControls;
+using System.Web.Caching;
+using System.Web.Profile;
+using System.Web.SessionState;
+
+
+/// <summary>
+/// CompanyExecutiveDetails 的摘要描述
+/// </summary>
+[CompilerGlobalScopeAttribute()]
+public class CompanyExecutiveDetails : System.Web.UI.Page, System.Web.SessionState.IRequiresSessionState {
+
+    protected global::System.Web.UI.WebControls.SiteMapPath SiteMapPath1;
+
+    protected global::System.Web.UI.WebControls.GridView GridView1;
+
+    protected global::System.Web.UI.WebControls.GridView GridView2;
+
+    protected global::System.Web.UI.WebControls.Panel Panel1;
+
+    protected global::System.Web.UI.HtmlControls.HtmlForm form1;
+
+    protected void Page_Load(object sender, EventArgs e) {
+    }
+
+    protected global::System.Web.Profile.DefaultProfile Profile {
+        get {
+            return ((global::System.Web.Profile.DefaultProfile)(this.Context.Profile));
+        }
+    }
+
+    protected global::System.Web.HttpApplication ApplicationInstance {
+        get {
+            return this.Context.ApplicationInstance;
+        }
+    }
+}

@@ -1,0 +1,50 @@
+using System;
+using System.Runtime.CompilerServices;
+using System.Web;
+using System.Web.Security;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+using System.Web.UI.WebControls.WebParts;
+using System.Web.UI.HtmlControls;
+using System.Web.Caching;
+using System.Web.Profile;
+using System.Web.SessionState;
+
+
+/// <summary>
+/// Summary description for Menupage
+/// </summary>
+[CompilerGlobalScopeAttribute()]
+public class Menupage : System.Web.UI.Page, System.Web.SessionState.IRequiresSessionState {
+
+    protected global::System.Web.UI.ScriptManager ScriptManager1;
+
+    protected global::System.Web.UI.WebControls.SiteMapDataSource SiteMapDataSource1;
+
+    protected global::System.Web.UI.WebControls.SiteMapPath SiteMapPath1;
+
+    protected global::System.Web.UI.WebControls.HyperLink HyperLink1;
+
+    protected global::System.Web.UI.WebControls.HyperLink HyperLink2;
+
+    protected global::System.Web.UI.WebControls.LinkButton LinkButton3;
+
+    protected global::System.Web.UI.WebControls.LinkButton LinkButton4;
+
+    protected global::System.Web.UI.HtmlControls.HtmlForm form1;
+
+    protected global::System.Web.Profile.DefaultProfile Profile {
+        get {
+            return ((global::System.Web.Profile.DefaultProfile)(this.Context.Profile));
+        }
+    }
+
+    protected global::System.Web.HttpApplication ApplicationInstance {
+        get {
+            return this.Context.ApplicationInstance;
+        }
+    }
+
+    protected void Page_Load(object sender, EventArgs e) {
+    }
+}

@@ -1,0 +1,54 @@
+using System.Web.UI;
+using System.Web.UI.HtmlControls;
+using System.Web.UI.WebControls;
+
+public partial class PowerInfoBank
+{
+    protected SiteMapPath SiteMapPath1;
+    protected ScriptManager ScriptManager1;
+    protected Label lblcategory;
+    protected DropDownList ddlcategory;
+    protected RequiredFieldValidator RequiredFieldValidator1;
+    protected Label lblcmpnyname;
+    protected TextBox txtcompanyname;
+    protected RequiredFieldValidator RequiredFieldValidator2;
+    protected Label lblprofile;
+    protected TextBox txtprofile;
+    protected Label lbladdress1;
+    protected TextBox txtaddressline1;
+    protected RequiredFieldValidator RequiredFieldValidator3;
+    protected Label lblarea;
+    protected TextBox txtarea;
+    protected TextBox txtaddressline2;
+    protected Label lblcity;
+    protected TextBox txtcitydist;
+    protected Label lblState;
+    protected DropDownList ddlstate;
+    protected RequiredFieldValidator RequiredFieldValidator4;
+    protected Label lblcountry;
+    protected TextBox txtcountry;
+    protected Label lblpincode;
+    protected TextBox txtpincode;
+    protected RegularExpressionValidator RegularExpressionValidator1;
+    protected Label lbltelno1;
+    protected TextBox txtstdcode;
+    protected TextBox txttelno1;
+    protected Label lbltelno2;
+    protected TextBox txttelno2;
+    protected Label lblfax;
+    protected TextBox txtfaxno;
+    protected Label Label4;
+    protected TextBox txtEmailID;
+    protected RegularExpressionValidator RegularExpressionValidator2;
+    protected Label lblwebsite;
+    protected TextBox txtwebsite;
+    protected RegularExpressionValidator RegularExpressionValidator3;
+    protected Label lblkeyword;
+    protected TextBox txtkeyword;
+    protected GridView GridView1;
+    protected Button btnsave;
+    protected Button btnreset;
+    protected Label lblmessage;
+    protected Label lblerror;
+    protected HtmlForm form1;
+}
