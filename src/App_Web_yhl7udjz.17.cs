@@ -57,6 +57,7 @@ public class ViewCategories : System.Web.UI.Page, System.Web.SessionState.IRequi
         document.Open();
         System.Xml.XmlTextReader reader;
         reader = new System.Xml.XmlTextReader(new System.IO.StringReader(strPage));
+        iTextSharp.text.html.HtmlParser.Parse(document, reader);
         document.Close();
         string pdfpath;
         pdfpath = (Environment.GetFolderPath(Environment.SpecialFolder.Desktop) + "\\CategoryList.pdf");
