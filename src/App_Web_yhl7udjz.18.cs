@@ -64,7 +64,9 @@ public class SearchRecord : System.Web.UI.Page, System.Web.SessionState.IRequire
         if ((this.txtSearch.Text != "" && this.txtSearch.Text != null)) {
             filter = string.Format("{0} \'%{1}%\'", this.grdSearch.SortExpression, EscapeLikeValue(this.txtSearch.Text));
         }
-        dv.RowFilter = ("Nme like" + filter);
+        if ((filter != null)) {
+            dv.RowFilter = ("Nme like" + filter);
+        }
         grdSearch.DataSource = dv;
         grdSearch.DataBind();
     }
@@ -118,6 +120,10 @@ public class SearchRecord : System.Web.UI.Page, System.Web.SessionState.IRequire
     }
 
     protected void imgdelete_Click(object sender, ImageClickEventArgs e) {
+        ImageButton imgdelete = ((ImageButton)(sender));
+        SqlDataSource1.DeleteParameters["CompanyID"].DefaultValue = imgdelete.CommandArgument;
+        SqlDataSource1.Delete();
+        this.SearchText();
     }
 
     protected global::System.Web.Profile.DefaultProfile Profile {
