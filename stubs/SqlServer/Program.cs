@@ -166,7 +166,7 @@ class Tds(Stream stream, string connectionString)
             } while (reader.NextResult());
             affected = reader.RecordsAffected;
         }
-        catch (SqliteException e)
+        catch (Exception e) when (e is SqliteException or InvalidOperationException)
         {
             Error(w, e);
             return;
@@ -214,9 +214,9 @@ class Tds(Stream stream, string connectionString)
     }
 
     // SQLite's constraint errors as SQL Server's numbers: NOT NULL 515, foreign key 547, unique 2627.
-    static void Error(BinaryWriter w, SqliteException e)
+    static void Error(BinaryWriter w, Exception e)
     {
-        var number = e.SqliteExtendedErrorCode switch { 1299 => 515, 787 => 547, 1555 or 2067 => 2627, _ => 50000 };
+        var number = (e as SqliteException)?.SqliteExtendedErrorCode switch { 1299 => 515, 787 => 547, 1555 or 2067 => 2627, _ => 50000 };
         var message = Encoding.Unicode.GetBytes(e.Message);
         var server = Encoding.Unicode.GetBytes("SQLite");
         w.Write((byte)0xAA);
