@@ -63,7 +63,7 @@ public class PowerInfoBankTests(Site site) : IClassFixture<Site>
 
         var response = site.Submit("ViewCategories.aspx", page, Click("ImageButton1"));
         Assert.Equal("application/pdf", response.Content.Headers.ContentType?.MediaType);
-        var pdf = Encoding.Latin1.GetString(response.Content.ReadAsByteArrayAsync().Result);
+        var pdf = new StreamReader(response.Content.ReadAsStream(), Encoding.Latin1).ReadToEnd();
         Assert.StartsWith("%PDF", pdf);
         var text = string.Concat(Regex.Matches(pdf, "stream\r?\n(.*?)endstream", RegexOptions.Singleline).Select(m =>
             new StreamReader(new ZLibStream(new MemoryStream(Encoding.Latin1.GetBytes(m.Groups[1].Value)), CompressionMode.Decompress), Encoding.Latin1).ReadToEnd()));
