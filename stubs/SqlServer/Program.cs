@@ -57,14 +57,22 @@ class Tds(Stream stream, string connectionString)
             {
                 var reply = new MemoryStream();
                 var w = new BinaryWriter(reply);
-                if (type == 0x12)
-                    w.Write(Prelogin);
-                else if (type == 0x10)
-                    Login(w, data);
-                else if (type == 0x01)
-                    Run(w, db, Encoding.Unicode.GetString(data, BitConverter.ToInt32(data), data.Length - BitConverter.ToInt32(data)), []);
-                else if (type == 0x03)
-                    Rpc(w, db, data);
+                try
+                {
+                    if (type == 0x12)
+                        w.Write(Prelogin);
+                    else if (type == 0x10)
+                        Login(w, data);
+                    else if (type == 0x01)
+                        Run(w, db, Encoding.Unicode.GetString(data.AsSpan(BitConverter.ToInt32(data))), []);
+                    else if (type == 0x03)
+                        Rpc(w, db, data);
+                }
+                // Nothing is written before a request fails, so the reply is the error alone; the connection stays usable.
+                catch (Exception e) when (e is not IOException)
+                {
+                    Error(w, e);
+                }
                 Send(reply.ToArray());
             }
         }
@@ -145,32 +153,23 @@ class Tds(Stream stream, string connectionString)
     static void Run(BinaryWriter w, SqliteConnection db, string sql, IEnumerable<(string Name, object? Value)> parameters)
     {
         var results = new List<(string[] Names, List<object[]> Rows)>();
-        int affected;
-        try
+        using var command = db.CreateCommand();
+        command.CommandText = Rewrite(sql);
+        foreach (var (name, value) in parameters) command.Parameters.AddWithValue(name, value ?? DBNull.Value);
+        using var reader = command.ExecuteReader();
+        do
         {
-            using var command = db.CreateCommand();
-            command.CommandText = Rewrite(sql);
-            foreach (var (name, value) in parameters) command.Parameters.AddWithValue(name, value ?? DBNull.Value);
-            using var reader = command.ExecuteReader();
-            do
+            if (reader.FieldCount == 0) continue;
+            var rows = new List<object[]>();
+            while (reader.Read())
             {
-                if (reader.FieldCount == 0) continue;
-                var rows = new List<object[]>();
-                while (reader.Read())
-                {
-                    var row = new object[reader.FieldCount];
-                    reader.GetValues(row);
-                    rows.Add(row);
-                }
-                results.Add((Enumerable.Range(0, reader.FieldCount).Select(reader.GetName).ToArray(), rows));
-            } while (reader.NextResult());
-            affected = reader.RecordsAffected;
-        }
-        catch (Exception e) when (e is SqliteException or InvalidOperationException)
-        {
-            Error(w, e);
-            return;
-        }
+                var row = new object[reader.FieldCount];
+                reader.GetValues(row);
+                rows.Add(row);
+            }
+            results.Add((Enumerable.Range(0, reader.FieldCount).Select(reader.GetName).ToArray(), rows));
+        } while (reader.NextResult());
+        var affected = reader.RecordsAffected;
         foreach (var (names, rows) in results)
         {
             Result(w, names, rows);
