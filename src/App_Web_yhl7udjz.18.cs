@@ -36,24 +36,25 @@ public class SearchRecord : System.Web.UI.Page, System.Web.SessionState.IRequire
 
     private string strConnection = System.Configuration.ConfigurationManager.ConnectionStrings["connstr"].ConnectionString;
 
-    private static System.Data.DataTable dt = new System.Data.DataTable();
+    private System.Data.DataTable dt = new System.Data.DataTable();
 
     protected void Page_Load(object sender, EventArgs e) {
     }
 
     private System.Data.DataTable GetRecords() {
-        System.Data.SqlClient.SqlConnection con = new System.Data.SqlClient.SqlConnection(strConnection);
-        con.Open();
-        System.Data.SqlClient.SqlCommand cmd = new System.Data.SqlClient.SqlCommand();
-        cmd.Connection = con;
-        cmd.CommandType = System.Data.CommandType.Text;
-        cmd.CommandText = "Select * from PowerInfoBankCompany where nme like \'%\' + @search + \'%\'";
-        cmd.Parameters.AddWithValue("@search", this.txtSearch.Text.Trim());
-        System.Data.SqlClient.SqlDataAdapter da = new System.Data.SqlClient.SqlDataAdapter();
-        da.SelectCommand = cmd;
-        System.Data.DataSet ds = new System.Data.DataSet();
-        da.Fill(ds);
-        return ds.Tables[0];
+        using (System.Data.SqlClient.SqlConnection con = new System.Data.SqlClient.SqlConnection(strConnection)) {
+            con.Open();
+            System.Data.SqlClient.SqlCommand cmd = new System.Data.SqlClient.SqlCommand();
+            cmd.Connection = con;
+            cmd.CommandType = System.Data.CommandType.Text;
+            cmd.CommandText = "Select * from PowerInfoBankCompany where nme like \'%\' + @search + \'%\'";
+            cmd.Parameters.AddWithValue("@search", this.txtSearch.Text.Trim());
+            System.Data.SqlClient.SqlDataAdapter da = new System.Data.SqlClient.SqlDataAdapter();
+            da.SelectCommand = cmd;
+            System.Data.DataSet ds = new System.Data.DataSet();
+            da.Fill(ds);
+            return ds.Tables[0];
+        }
     }
 
     private void SearchText() {
