@@ -162,6 +162,7 @@ public partial class PowerInfoBank : System.Web.UI.Page
         else
         {
             lblerror.Text = "The fields are empty";
+            return;
         }
         AddNewRowToGrid();
 
@@ -177,8 +178,8 @@ public partial class PowerInfoBank : System.Web.UI.Page
         objcmp._CityDist = txtcitydist.Text.Trim();
         objcmp._State = ddlstate.Text.Trim();
         objcmp._Country = txtcountry.Text.Trim();
-        objcmp._PinCode = Convert.ToInt32(txtpincode.Text.Trim());
-        objcmp._StdCode = (Convert.ToInt32(txtstdcode.Text.Trim()));
+        int.TryParse(txtpincode.Text.Trim(), out objcmp._PinCode);
+        int.TryParse(txtstdcode.Text.Trim(), out objcmp._StdCode);
         objcmp._TelNo1 = txttelno1.Text.Trim();
         objcmp._TelNo2 = txttelno2.Text.Trim();
         objcmp._Fax = txtfaxno.Text.Trim();
@@ -202,7 +203,7 @@ public partial class PowerInfoBank : System.Web.UI.Page
                 int cmpid = companyid;
                 string execname = gdr["Executivename"].ToString();
                 string exedesignation = gdr["Designation"].ToString();
-                int stdcode = Convert.ToInt32(gdr["Stdcode"].ToString());
+                int.TryParse(gdr["Stdcode"].ToString(), out int stdcode);
                 string bordline = gdr["Boardline"].ToString();
                 string directline = gdr["Directline"].ToString();
                 string fax = gdr["Fax"].ToString();

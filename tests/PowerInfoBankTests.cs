@@ -137,12 +137,21 @@ public class PowerInfoBankTests(Site site) : IClassFixture<Site>
     }
 
     [Fact]
-    public void AddCompanyWithAnEmptyNameSaysTheFieldsAreEmpty()
+    public void AddCompanyStoresNothingWithAnEmptyNameAndTakesBlankCodes()
     {
-        var category = site.AddCategory(Unique("Mining"));
+        var categoryName = Unique("Mining");
+        var category = site.AddCategory(categoryName);
         var page = site.Get("PowerInfoBank.aspx");
-        page = site.Post("PowerInfoBank.aspx", page, [.. Company("", category), .. Executive(page, 0, "Ravi"), ("btnsave", "Save")]);
-        Assert.Contains("id=\"lblerror\">The fields are empty<", page);
+        var refused = site.Post("PowerInfoBank.aspx", page, [.. Company("", category), .. Executive(page, 0, "Ravi"), ("btnsave", "Save")]);
+        Assert.Contains("id=\"lblerror\">The fields are empty<", refused);
+        Assert.DoesNotContain("<td>" + categoryName + "</td>", site.Get("Browse.aspx"));
+
+        var name = Unique("Blank Codes ");
+        var saved = site.Post("PowerInfoBank.aspx", page, [.. Company(name, category), ("txtpincode", ""), ("txtstdcode", ""),
+            .. Executive(page, 0, "Ravi"), (Names(page, "txtstdcode")[0], ""), ("btnsave", "Save")]);
+        Assert.Contains("Successfully Submitted", saved);
+        var id = Regex.Match(Row(site.Get("Browse.aspx"), name), "<td>(\\d+)</td>").Groups[1].Value;
+        Assert.Contains("<td>Ravi</td><td>Director</td><td>0</td>", site.Get("BrowseDetails.aspx?CompanyID=" + id));
     }
 
     [Fact]
