@@ -91,7 +91,7 @@ public partial class PowerInfoBank : System.Web.UI.Page
                     TextBox txtfax = (TextBox)GridView1.Rows[rowIndex].Cells[6].FindControl("txtfax");
                     TextBox txtemail = (TextBox)GridView1.Rows[rowIndex].Cells[7].FindControl("txtemail");
 
-                    drCurrentRow = dtCurrentTable.NewRow();
+                    drCurrentRow = i < dtCurrentTable.Rows.Count ? dtCurrentTable.Rows[i] : dtCurrentTable.NewRow();
                     drCurrentRow["Executiveid"] = i + 1;
                     drCurrentRow["Executivename"] = txtexecname.Text;
                     drCurrentRow["Designation"] = txtexecdesignation.Text;

@@ -120,14 +120,15 @@ public class PowerInfoBankTests(Site site) : IClassFixture<Site>
         page = site.Post("PowerInfoBank.aspx", page, Click(Names(page, "ImageButton1")[1]));
         Assert.Equal(["Asha", ""], Names(page, "txtexecname").Select(n => Value(page, n)));
 
-        var saved = site.Post("PowerInfoBank.aspx", page, [.. Company(name, category), .. Executive(page, 1, "Bala"), ("btnsave", "Save")]);
+        // An earlier row edited before the save is stored as edited.
+        var saved = site.Post("PowerInfoBank.aspx", page, [.. Company(name, category), .. Executive(page, 1, "Bala"), (Names(page, "txtboardline")[0], "2550199"), ("btnsave", "Save")]);
         Assert.Contains("Successfully Submitted", saved);
         var id = Regex.Match(Row(site.Get("Browse.aspx"), name), "<td>(\\d+)</td>").Groups[1].Value;
         var details = site.Get("BrowseDetails.aspx?CompanyID=" + id);
         Assert.Equal(name, Value(details, "txtcompanyname"));
         Assert.Equal("411001", Value(details, "txtpincode"));
         Assert.Contains("<option selected=\"selected\" value=\"14\">Maharashtra</option>", details);
-        Assert.Contains("<td>Asha</td><td>Director</td><td>20</td>", details);
+        Assert.Contains("<td>Asha</td><td>Director</td><td>20</td><td>2550199</td>", details);
         Assert.Contains("<td>Bala</td>", details);
         Assert.DoesNotContain("Chandra", details);
 
