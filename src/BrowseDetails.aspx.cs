@@ -105,10 +105,10 @@ public class BrowseDetails : System.Web.UI.Page, System.Web.SessionState.IRequir
     }
 
     protected void Page_Load(object sender, EventArgs e) {
-        System.Data.DataTable C = DALCategory.fillcategoryddl();
+        System.Data.DataTable dtcategory = DALCategory.fillcategoryddl();
         System.Data.DataTable dt = DALCategory.fillstates();
         if ((this.IsPostBack == false)) {
-            this.ddlcategory.DataSource = C;
+            this.ddlcategory.DataSource = dtcategory;
             this.ddlcategory.DataTextField = "CategoryName";
             this.ddlcategory.DataValueField = "CategoryID";
             this.ddlcategory.DataBind();
@@ -123,51 +123,33 @@ public class BrowseDetails : System.Web.UI.Page, System.Web.SessionState.IRequir
             objsqlcon.Open();
             string strSql = ("Select * from PowerInfoBankCompany where CompanyID=" + Convert.ToInt32(id));
             string strquery = ("Select ExecutiveName,Designation,StdCode,BoardLine,DirectLine,Fax,Email from ExecutiveDetails where CompanyID=" + Convert.ToInt32(id));
-            System.Data.SqlClient.SqlCommand obj = new System.Data.SqlClient.SqlCommand(strquery, objsqlcon);
+            System.Data.SqlClient.SqlCommand objexeccmd = new System.Data.SqlClient.SqlCommand(strquery, objsqlcon);
             System.Data.SqlClient.SqlCommand objsqlcmd = new System.Data.SqlClient.SqlCommand(strSql, objsqlcon);
-            System.Data.SqlClient.SqlDataReader oobj = obj.ExecuteReader();
-            this.GridView1.DataSource = oobj;
+            System.Data.SqlClient.SqlDataReader objexecreader = objexeccmd.ExecuteReader();
+            this.GridView1.DataSource = objexecreader;
             this.GridView1.DataBind();
-            oobj.Close();
-            System.Data.SqlClient.SqlDataReader objdatarader;
-            objdatarader = objsqlcmd.ExecuteReader();
-            while (objdatarader.Read()) {
-                int a = Convert.ToInt32(objdatarader["CategoryID"].ToString());
-                this.ddlcategory.SelectedValue = a.ToString();
-                string b = objdatarader["Nme"].ToString();
-                this.txtcompanyname.Text = b;
-                b = objdatarader["prof"].ToString();
-                this.txtprofile.Text = b;
-                b = objdatarader["Address1"].ToString();
-                this.txtaddressline1.Text = b;
-                b = objdatarader["Address2"].ToString();
-                this.txtaddressline2.Text = b;
-                b = objdatarader["Area"].ToString();
-                this.txtarea.Text = b;
-                b = objdatarader["CityDist"].ToString();
-                this.txtcitydist.Text = b;
-                a = Convert.ToInt32(objdatarader["Stat"].ToString());
-                this.ddlstate.SelectedValue = a.ToString();
-                b = objdatarader["country"].ToString();
-                this.txtcountry.Text = b;
-                b = objdatarader["pin"].ToString();
-                this.txtpincode.Text = b;
-                b = objdatarader["StdCode"].ToString();
-                this.txtstdcode.Text = b;
-                b = objdatarader["Telno1"].ToString();
-                this.txttelno1.Text = b;
-                b = objdatarader["Telno2"].ToString();
-                this.txttelno2.Text = b;
-                b = objdatarader["fax"].ToString();
-                this.txtfaxno.Text = b;
-                b = objdatarader["EmailID"].ToString();
-                this.txtEmailID.Text = b;
-                b = objdatarader["Website"].ToString();
-                this.txtwebsite.Text = b;
-                b = objdatarader["Keywords"].ToString();
-                this.txtkeyword.Text = b;
+            objexecreader.Close();
+            System.Data.SqlClient.SqlDataReader objdatareader = objsqlcmd.ExecuteReader();
+            while (objdatareader.Read()) {
+                this.ddlcategory.SelectedValue = objdatareader["CategoryID"].ToString();
+                this.txtcompanyname.Text = objdatareader["Nme"].ToString();
+                this.txtprofile.Text = objdatareader["prof"].ToString();
+                this.txtaddressline1.Text = objdatareader["Address1"].ToString();
+                this.txtaddressline2.Text = objdatareader["Address2"].ToString();
+                this.txtarea.Text = objdatareader["Area"].ToString();
+                this.txtcitydist.Text = objdatareader["CityDist"].ToString();
+                this.ddlstate.SelectedValue = objdatareader["Stat"].ToString();
+                this.txtcountry.Text = objdatareader["country"].ToString();
+                this.txtpincode.Text = objdatareader["pin"].ToString();
+                this.txtstdcode.Text = objdatareader["StdCode"].ToString();
+                this.txttelno1.Text = objdatareader["Telno1"].ToString();
+                this.txttelno2.Text = objdatareader["Telno2"].ToString();
+                this.txtfaxno.Text = objdatareader["fax"].ToString();
+                this.txtEmailID.Text = objdatareader["EmailID"].ToString();
+                this.txtwebsite.Text = objdatareader["Website"].ToString();
+                this.txtkeyword.Text = objdatareader["Keywords"].ToString();
             }
-            objdatarader.Close();
+            objdatareader.Close();
             objsqlcon.Close();
         }
     }
