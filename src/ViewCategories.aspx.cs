@@ -51,25 +51,22 @@ public class ViewCategories : System.Web.UI.Page, System.Web.SessionState.IRequi
         HtmlTextWriter htmlWrite = new HtmlTextWriter(stringWrite);
         frm.Controls[0].RenderControl(htmlWrite);
         string strPage = stringWrite.ToString();
-        iTextSharp.text.Document document;
-        document = new iTextSharp.text.Document();
+        iTextSharp.text.Document document = new iTextSharp.text.Document();
         iTextSharp.text.pdf.PdfWriter.GetInstance(document, new System.IO.FileStream((Environment.GetFolderPath(Environment.SpecialFolder.Desktop) + "\\CategoryList.pdf"), System.IO.FileMode.Create));
         document.Open();
-        System.Xml.XmlTextReader reader;
-        reader = new System.Xml.XmlTextReader(new System.IO.StringReader(strPage));
+        System.Xml.XmlTextReader reader = new System.Xml.XmlTextReader(new System.IO.StringReader(strPage));
         iTextSharp.text.html.HtmlParser.Parse(document, reader);
         document.Close();
-        string pdfpath;
-        pdfpath = (Environment.GetFolderPath(Environment.SpecialFolder.Desktop) + "\\CategoryList.pdf");
+        string pdfpath = (Environment.GetFolderPath(Environment.SpecialFolder.Desktop) + "\\CategoryList.pdf");
         this.ShowPdf(pdfpath);
     }
 
-    private void ShowPdf(string strS) {
+    private void ShowPdf(string pdfpath) {
         Response.ClearContent();
         Response.ClearHeaders();
         Response.ContentType = "application/pdf";
-        Response.AddHeader("Content-Disposition", ("attachment; filename=" + strS));
-        Response.TransmitFile(strS);
+        Response.AddHeader("Content-Disposition", ("attachment; filename=" + pdfpath));
+        Response.TransmitFile(pdfpath);
         Response.End();
         Response.Flush();
         Response.Clear();
