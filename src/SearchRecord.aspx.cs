@@ -89,7 +89,7 @@ public class SearchRecord : System.Web.UI.Page, System.Web.SessionState.IRequire
     }
 
     public string Highlight(string InputTxt) {
-        string Search_Str = txtSearch.Text.ToString();
+        string Search_Str = txtSearch.Text;
         string[] terms = Search_Str.Trim().Split(new char[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
         if (terms.Length == 0) {
             return HttpUtility.HtmlEncode(InputTxt);
