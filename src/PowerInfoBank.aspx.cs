@@ -200,27 +200,17 @@ public partial class PowerInfoBank : System.Web.UI.Page
             }
             else
             {
-                int cmpid = companyid;
-                string execname = gdr["Executivename"].ToString();
-                string exedesignation = gdr["Designation"].ToString();
-                int.TryParse(gdr["Stdcode"].ToString(), out int stdcode);
-                string bordline = gdr["Boardline"].ToString();
-                string directline = gdr["Directline"].ToString();
-                string fax = gdr["Fax"].ToString();
-                string email = gdr["Email"].ToString();
-
                 Executives execmp = new Executives();
-                execmp._CompanyID = cmpid;
-                execmp._ExecutiveName = execname;
-                execmp._Designation = exedesignation;
-                execmp._StdCode = stdcode;
-                execmp._BoardLine = bordline;
-                execmp._DirectLine = directline;
-                execmp._Fax = fax;
-                execmp._Email = email;
+                execmp._CompanyID = companyid;
+                execmp._ExecutiveName = gdr["Executivename"].ToString();
+                execmp._Designation = gdr["Designation"].ToString();
+                int.TryParse(gdr["Stdcode"].ToString(), out execmp._StdCode);
+                execmp._BoardLine = gdr["Boardline"].ToString();
+                execmp._DirectLine = gdr["Directline"].ToString();
+                execmp._Fax = gdr["Fax"].ToString();
+                execmp._Email = gdr["Email"].ToString();
 
-                DALCategory execdb = new DALCategory();
-                execdb.insertexecutive(execmp);
+                objdb.insertexecutive(execmp);
             }
         }
         if (companyid != 0)
